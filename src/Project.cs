@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class Project
+{
+    public string projectName;
+    public string date;
+}

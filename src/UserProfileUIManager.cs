@@ -1,0 +1,19 @@
+/// <summary>
+/// Keeps one saved-project entry selected at a time.
+/// </summary>
+public class UserProfileUIManager : SingletonMonoBehaviour<UserProfileUIManager>
+{
+    public UserProjectPrefab selectedPrefab;
+
+    public void SelectUserPrefab(UserProjectPrefab prefab)
+    {
+        if (selectedPrefab != null)
+            selectedPrefab.Deselect();
+        selectedPrefab = prefab;
+    }
+
+    public void DeselectPrefab()
+    {
+        selectedPrefab = null;
+    }
+}
