@@ -6,13 +6,13 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Plays Unity's part: builds the scene, runs a command a line of standard input and prints the state.
+/// Plays Unity's part: builds the scene, then runs the commands of standard input.
 /// </summary>
 public class Scene
 {
     public WindowHeaderPanel header;
     public List<UserProjectPrefab> entries = new();
-    public ProjectServer server = new ProjectServer();
+    public ProjectServer server = new();
 
     public Scene(UserType userType, params string[] namesAndDates)
     {
@@ -38,8 +38,8 @@ public class Scene
             entry.projectDateText = Add<TMP_Text>();
             entry.prefabImage = Add<Image>();
             entry.selectedColor = Color.white;
-            entry.defaultColor = new Color(0.2f, 0.2f, 0.2f);
-            entry.defaultTextColor = new Color(0.7f, 0.7f, 0.7f);
+            entry.defaultColor = new(0.2f, 0.2f, 0.2f);
+            entry.defaultTextColor = new(0.7f, 0.7f, 0.7f);
             entry.AssignProjectData(project);
             entries.Add(entry);
         }

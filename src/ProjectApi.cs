@@ -2,9 +2,6 @@ using System;
 using System.Net.Http;
 using UnityEngine;
 
-/// <summary>
-/// Fetches saved projects from the project server.
-/// </summary>
 public class ProjectApi : SingletonMonoBehaviour<ProjectApi>
 {
     public string serverAddress;
@@ -14,10 +11,9 @@ public class ProjectApi : SingletonMonoBehaviour<ProjectApi>
     {
         try
         {
-            string json = client.GetStringAsync(serverAddress + Uri.EscapeDataString(key)).GetAwaiter().GetResult();
-            prefab.UpdateProjectData(JsonUtility.FromJson<Project>(json));
+            prefab.UpdateProjectData(JsonUtility.FromJson<Project>(client.GetStringAsync(serverAddress + Uri.EscapeDataString(key)).Result));
         }
-        catch (HttpRequestException)
+        catch (AggregateException)
         {
         }
     }

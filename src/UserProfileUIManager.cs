@@ -1,6 +1,3 @@
-/// <summary>
-/// Keeps one saved-project entry selected at a time.
-/// </summary>
 public class UserProfileUIManager : SingletonMonoBehaviour<UserProfileUIManager>
 {
     public UserProjectPrefab selectedPrefab;

@@ -1,5 +1,4 @@
 // Plain stand-in for the project server: GET <address><key> answers that project as JSON, an unknown key 404.
-using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -25,8 +24,7 @@ public class ProjectServer
             while (true)
             {
                 var context = listener.GetContext();
-                var key = Uri.UnescapeDataString(context.Request.Url.AbsolutePath.Substring(1));
-                context.Response.StatusCode = projects.TryGetValue(key, out var project) ? 200 : 404;
+                context.Response.StatusCode = projects.TryGetValue(context.Request.Url.LocalPath[1..], out var project) ? 200 : 404;
                 context.Response.Close(JsonSerializer.SerializeToUtf8Bytes(project, new JsonSerializerOptions { IncludeFields = true }), false);
             }
         });

@@ -17,7 +17,7 @@ namespace UnityEngine
         {
             var component = new T { gameObject = this };
             components.Add(component);
-            Wake(component);
+            SetActive(activeSelf);
             return component;
         }
 
@@ -26,12 +26,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
-            components.ForEach(Wake);
-        }
-
-        private void Wake(MonoBehaviour component)
-        {
-            if (activeSelf && !component.awoken)
+            foreach (var component in components.Where(component => value && !component.awoken))
             {
                 component.awoken = true;
                 component.Call("Awake");
@@ -46,7 +41,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Thread.Sleep(TimeSpan.FromSeconds(time));
+            Thread.Sleep((int)(time * 1000));
             Call(methodName);
         }
 
@@ -71,12 +66,7 @@ namespace UnityEngine
         public static FullScreenMode fullScreenMode;
         public static Resolution currentResolution => new() { width = 1920, height = 1080 };
 
-        public static void SetResolution(int newWidth, int newHeight, FullScreenMode mode)
-        {
-            width = newWidth;
-            height = newHeight;
-            fullScreenMode = mode;
-        }
+        public static void SetResolution(int newWidth, int newHeight, FullScreenMode mode) => (width, height, fullScreenMode) = (newWidth, newHeight, mode);
     }
 
     public struct Resolution { public int width, height; }
@@ -130,11 +120,7 @@ namespace UnityEngine.EventSystems
             public UnityEvent<PointerEventData> callback = new();
         }
 
-        public void OnPointerDown(PointerEventData eventData)
-        {
-            foreach (var entry in triggers.Where(entry => entry.eventID == EventTriggerType.PointerDown))
-                entry.callback.Invoke(eventData);
-        }
+        public void OnPointerDown(PointerEventData eventData) => triggers.ForEach(entry => entry.callback.Invoke(eventData));
     }
 }
 
