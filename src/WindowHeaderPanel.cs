@@ -92,7 +92,7 @@ public class WindowHeaderPanel : MonoBehaviour
 
     public void MinimizeWindow()
     {
-        
+        ShowWindow(GetActiveWindow(), SW_MINIMIZE);
     }
 
     public void CloseWindow()
@@ -103,6 +103,8 @@ public class WindowHeaderPanel : MonoBehaviour
 
     public void DragWindow()
     {
+        ReleaseCapture();
+        SendMessage(GetActiveWindow(), WM_NCLBUTTONDOWN, HT_CAPTION, 0);
     }
     
     public void SetWindowed()
@@ -128,6 +130,9 @@ public class WindowHeaderPanel : MonoBehaviour
 
     private void RemoveWindowBorder()
     {
+        IntPtr window = GetActiveWindow();
+        SetWindowLong(window, GWL_STYLE, GetWindowLong(window, GWL_STYLE) & ~WS_CAPTION);
+        SetWindowPos(window, 0, 0, 0, 0, 0, SWP_FRAMECHANGED | SWP_NOMOVE | SWP_NOSIZE);
     }
 
     public void UpdateOnScreenResolutionChanged()
